@@ -141,7 +141,7 @@ public class UiController : MonoBehaviour
 						}
 
 				} else if (checkLevel == 6) {
-						if (totalDied >= 18) {
+						if (totalDied >= 17) {
 								PlayerPrefs.SetInt ("unloackLevelStage", 7);
 								StartCoroutine (timer_LevelComplete ());
 						}
@@ -162,7 +162,7 @@ public class UiController : MonoBehaviour
 								StartCoroutine (timer_LevelComplete ());
 						}
 				} else if (checkLevel == 10) {
-						if (totalDied >= 19) {
+						if (totalDied >= 22) {
 								StartCoroutine (timer_LevelComplete ());
 						}
 				}
@@ -247,9 +247,11 @@ public class UiController : MonoBehaviour
 	}
 	public void more()
 	{
+		Application.OpenURL ("https://play.google.com/store/apps/developer?id=GalmelixGames&hl=en");
 	}
 	public void rateus()
 	{
+		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.galmelix.sniper.rescue.mission&hl=en");
 	}
 	public void menue()
 	{
@@ -260,8 +262,8 @@ public class UiController : MonoBehaviour
 		Application.LoadLevel(0);
 	}
 	/// <summary>
-	/// Moves checkLevel and instantiate_Level.checkLevel on by one, capped at 10, then reloads
-	/// gameplay scene 1.
+	/// Moves checkLevel, instantiate_Level.checkLevel and enemy_controller.level_check on by one,
+	/// capped at 10, then reloads gameplay scene 1.
 	/// </summary>
 	public void nextLevel()
 	{
@@ -338,6 +340,7 @@ public class UiController : MonoBehaviour
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);
 		}
+		enemy_controller.level_check = checkLevel;
 	}
 
 

@@ -67,7 +67,7 @@ public class enemy_controller : MonoBehaviour {
 							Debug.DrawLine (transform.position, transform.forward, Color.red);
 							if (hit.collider.gameObject.name == "friend" || hit.collider.gameObject.tag.Equals ("MainCamera")) {
 				// Damage per hit grows with level_check, from 2 on level 1 to 10 on level 10;
-				// level_check is set only by the menu's loadLevel methods.
+				// level_check is set by the menu's loadLevel methods and by UiController.nextLevel.
 				if(level_check==1)
 				{UiController.HealthbrWidth -= 2;}
 				else if(level_check==2)

@@ -19,6 +19,7 @@ public class hellcontroler : MonoBehaviour {
 	public NavMeshAgent agent;
 	void Start () {
 		 heliHealth=100;
+		bulletConter=0;
 		HelliStopTimer=0;
 		localSpeed=20;
 		targetIndex = 0;
@@ -33,8 +34,8 @@ public class hellcontroler : MonoBehaviour {
 	
 	void Update ()
 	{
-				// bulletConter is static and is never reset here, so once it reaches 4 every
-				// helicopter destroys itself, including those in later levels.
+				// bulletConter is static and shared; Start sets it back to 0 for each new
+				// helicopter.
 				if (bulletConter >= 4) {
 						Destroy (gameObject);
 						Debug.Log ("hit  bullet heli");

@@ -24,6 +24,7 @@ public class move : MonoBehaviour
 		
 				agent = GetComponent<NavMeshAgent> ();	
 				animation.Play ("Run");
+				currentTime = Time.time;
 				// Random.Range with ints excludes the upper bound, so only the first two
 				// destination entries are ever picked.
 				agent.SetDestination (agentDestinationTarget [Random.Range (0, 2)].transform.position);
@@ -40,9 +41,10 @@ public class move : MonoBehaviour
 			
 						Shoot ();
 			
-						// currentTime is never updated here, so this holds on every frame once
-						// Time.time passes currentTime plus seven.
+						// currentTime is taken when the soldier sets off, so it fires at each spot
+						// until seven seconds have passed since then.
 						if (Time.time > currentTime + destinationChangeRate) {
+								currentTime = Time.time;
 								agent = GetComponent<NavMeshAgent> ();
 								animation.Play ("Run");
 								agent.SetDestination (agentDestinationTarget [Random.Range (0, 2)].transform.position);
