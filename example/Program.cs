@@ -173,8 +173,7 @@ public static class Game
 		truck.AddComponent<Collider> ().radius = 2;
 		truck.AddComponent<AudioSource> ();
 		var blast = truck.AddComponent<smokeope> ();
-		blast.truckDestroy = Spot (null, "wreck", -10, 2);
-		blast.truckDestroy.SetActive (false);
+		blast.truckDestroy = Add (null, "wreck", false);
 		blast.fire = Engine.Prefab (new GameObject ("fire"));
 		blast.Blastsou = Clip ("blast");
 		truck.AddComponent<sou11> ().truckSoud = Clip ("engine");
