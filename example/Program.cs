@@ -70,7 +70,8 @@ public static class Game
 	/// </summary>
 	public static string Show ()
 	{
-		var panels = Children (GameObject.Find ("UI Root")).Select (p => Texts (p).Any () ? p.name + "{" + string.Join (" ", Texts (p)) + "}" : p.name);
+		var panels = Children (GameObject.Find ("UI Root")).Select (p => (p.name, texts: string.Join (" ", Texts (p))))
+			.Select (p => p.texts == "" ? p.name : p.name + "{" + p.texts + "}");
 		return "scene " + Application.loadedLevel + ": " + string.Join (" ", panels);
 	}
 

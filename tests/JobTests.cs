@@ -36,13 +36,18 @@ public class JobTests
 	/// Shoots the soldier standing on the line of fire, the helicopter (4 hits) and the
 	/// destroyHelli one (2 hits), then the four soldiers that have run in.
 	/// </summary>
-	static string WinLevel1 ()
+	static void KillAllOfLevel1 ()
 	{
 		Do ("Start_btn", "loadLevel1");
 		Fire (7);
 		Do ("wait 2.5");
 		Fire (4);
-		return Do ("wait 1.6");
+	}
+
+	static void PlayUntilHealthIsGone ()
+	{
+		for (int i = 0; i < 3000 && UiController.HealthbrWidth >= 1; i++)
+			Engine.Frame ();
 	}
 
 	[Fact]
@@ -130,10 +135,7 @@ public class JobTests
 	[Fact]
 	public void Level_complete_saves_the_stage_and_freezes_under_the_popup ()
 	{
-		Do ("Start_btn", "loadLevel1");
-		Fire (7);
-		Do ("wait 2.5");
-		Fire (4);
+		KillAllOfLevel1 ();
 		Assert.Equal (5, UiController.totalDied);
 		Assert.Equal (2, PlayerPrefs.GetInt ("unloackLevelStage"));
 		Assert.DoesNotContain ("levelComplete", Do ("wait 1.4"));
@@ -146,8 +148,7 @@ public class JobTests
 	public void Level_failed_blows_up_the_truck_switches_camera_and_shows_the_popup_after_4_s ()
 	{
 		Do ("Start_btn", "loadLevel1", "fire");
-		for (int i = 0; i < 3000 && UiController.HealthbrWidth >= 1; i++)
-			Engine.Frame ();
+		PlayUntilHealthIsGone ();
 		Do ("wait 0");
 		Assert.Null (GameObject.FindWithTag ("truck"));
 		Assert.NotNull (GameObject.Find ("wreck"));
@@ -170,7 +171,8 @@ public class JobTests
 	[Fact]
 	public void Popup_buttons_go_to_the_next_level_restart_and_menu ()
 	{
-		Assert.Equal ("scene 1: levelComplete", WinLevel1 ());
+		KillAllOfLevel1 ();
+		Assert.Equal ("scene 1: levelComplete", Do ("wait 1.6"));
 		Assert.Equal ("scene 1: hud{0 /7 health 372} pauseBtn fireBtn", Do ("nextLevel"));
 		Assert.Equal (2, instantiate_Level.checkLevel);
 		Assert.Equal (2, enemy_controller.level_check);
@@ -303,14 +305,12 @@ public class JobTests
 	[Fact]
 	public void Completion_and_failure_timers_wait_while_the_game_is_frozen ()
 	{
-		Do ("Start_btn", "loadLevel1", "fire", "wait 2.5");
-		Fire (4);
+		KillAllOfLevel1 ();
 		Assert.DoesNotContain ("levelComplete", Do ("pausGeame", "wait 5", "resume", "wait 1.4"));
 		Assert.Equal ("scene 1: levelComplete", Do ("wait 0.1"));
 
 		Do ("restar");
-		for (int i = 0; i < 3000 && UiController.HealthbrWidth >= 1; i++)
-			Engine.Frame ();
+		PlayUntilHealthIsGone ();
 		Assert.DoesNotContain ("levelFailed", Do ("wait 2", "pausGeame", "wait 10", "resume", "wait 1.8"));
 		Assert.Contains ("levelFailed", Do ("wait 0.2"));
 	}

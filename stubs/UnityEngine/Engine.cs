@@ -184,7 +184,9 @@ namespace UnityEngine
 			var colliders = Active<Collider> ().ToList ();
 			foreach (var body in Active<Rigidbody> ().ToList ()) {
 				var c = body.GetComponent<Collider> ();
-				foreach (var other in colliders.Where (o => c != null && o != c)) {
+				if (c == null)
+					continue;
+				foreach (var other in colliders.Where (o => o != c)) {
 					if (Vector3.Distance (c.transform.position, other.transform.position) >= c.radius + other.radius)
 						touching.Remove ((c, other));
 					else if (touching.Add ((c, other))) {
