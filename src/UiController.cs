@@ -111,54 +111,54 @@ public class UiController : MonoBehaviour
 			StartCoroutine(timer_LevelFaield());
 				}
 				
-		// Kill targets per level; the unlock stage saved to PlayerPrefs is one above the current
-		// level and is read by infoUI to show unlocked buttons. Like the failure check, this
+		// Kill targets per level; the unlock stage saved to PlayerPrefs is raised to one above the
+		// current level, never lowered, and is read by infoUI to show unlocked buttons. Like the failure check, this
 		// restarts the coroutine every frame once the target is met.
 		if (checkLevel == 1) {
 						if (totalDied >= 5) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 2);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 2));
 								StartCoroutine (timer_LevelComplete ());
 						}
 				} else if (checkLevel == 2) {
 						if (totalDied >= 7) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 3);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 3));
 								StartCoroutine (timer_LevelComplete ());
 						}
 				} else if (checkLevel == 3) {
 						if (totalDied >= 10) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 4);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 4));
 								StartCoroutine (timer_LevelComplete ());
 						}
 				} else if (checkLevel == 4) {
 						if (totalDied >= 12) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 5);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 5));
 								StartCoroutine (timer_LevelComplete ());
 						}
 				} else if (checkLevel == 5) {
 						if (totalDied >= 15) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 6);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 6));
 								StartCoroutine (timer_LevelComplete ());
 						}
 
 				} else if (checkLevel == 6) {
 						if (totalDied >= 17) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 7);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 7));
 								StartCoroutine (timer_LevelComplete ());
 						}
 
 				} else if (checkLevel == 7) {
 						if (totalDied >= 19) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 8);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 8));
 								StartCoroutine (timer_LevelComplete ());
 						}
 				} else if (checkLevel == 8) {
 						if (totalDied >= 20) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 9);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 9));
 								StartCoroutine (timer_LevelComplete ());
 						}
 				} else if (checkLevel == 9) {
 						if (totalDied >= 21) {
-								PlayerPrefs.SetInt ("unloackLevelStage", 10);
+								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 10));
 								StartCoroutine (timer_LevelComplete ());
 						}
 				} else if (checkLevel == 10) {
@@ -285,14 +285,14 @@ public class UiController : MonoBehaviour
 				}
 				else if (checkLevel == 3) {
 				checkLevel=4;
-				levelComplete.SetActive(true);
+				levelComplete.SetActive(false);
 				instantiate_Level.checkLevel = 4;
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);
 		}
 		else if (checkLevel == 4) {
 				checkLevel=5;
-				levelComplete.SetActive(true);
+				levelComplete.SetActive(false);
 				instantiate_Level.checkLevel = 5;
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);
@@ -300,42 +300,42 @@ public class UiController : MonoBehaviour
 		
 		else if (checkLevel == 5) {
 				checkLevel=6;
-				levelComplete.SetActive(true);
+				levelComplete.SetActive(false);
 				instantiate_Level.checkLevel = 6;
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);
 		}
 		else if (checkLevel == 6) {
 				checkLevel=7;
-				levelComplete.SetActive(true);
+				levelComplete.SetActive(false);
 				instantiate_Level.checkLevel = 7;
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);
 		}
 		else if (checkLevel == 7) {
 				checkLevel=8;
-				levelComplete.SetActive(true);
+				levelComplete.SetActive(false);
 				instantiate_Level.checkLevel = 8;
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);
 		}
 		else if (checkLevel == 8) {
 				checkLevel=9;
-				levelComplete.SetActive(true);
+				levelComplete.SetActive(false);
 				instantiate_Level.checkLevel = 9;
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);
 		}
 		else if (checkLevel == 9) {
 				checkLevel=10;
-				levelComplete.SetActive(true);
+				levelComplete.SetActive(false);
 				instantiate_Level.checkLevel = 10;
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);
 		}
 		else if (checkLevel == 10) {
 				checkLevel=10;
-				levelComplete.SetActive(true);
+				levelComplete.SetActive(false);
 				instantiate_Level.checkLevel = 10;
 				loadingScreen.SetActive(true);
 				Application.LoadLevel (1);

@@ -31,7 +31,7 @@ public class enemyAi : MonoBehaviour {
 			animation.Play("Fire_standing");
 			agent = GetComponent<NavMeshAgent>();
 			animation.Play("Fire_standing");
-			animation.Play("Run");
+			animation.Play("Fire_standing");
 			currentTime = Time.time;
 			// nextfirerate begins at 0, so the first shot fires as soon as the agent arrives.
 			if(Time.time > nextfirerate)

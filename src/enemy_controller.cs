@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Soldier that picks a new destination every 15 seconds and fires at the tagged "friend" object
-/// once it stands still.
+/// once within half a unit of its destination.
 /// </summary>
 public class enemy_controller : MonoBehaviour {
 
@@ -36,9 +36,8 @@ public class enemy_controller : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 			target = GameObject.FindWithTag ("friend");
-		// Checks for exactly zero remaining distance, so the soldier fires only after the agent
-		// has fully stopped.
-		if (agent.remainingDistance == 0) {
+		// Within half a unit of its destination the soldier counts as stopped and fires.
+		if (agent.remainingDistance < 0.5f) {
 					transform.LookAt(target.transform);
 					fireAtPlayer();
 			enemyMesh.animation.Play("Fire_standing");

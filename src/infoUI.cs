@@ -31,8 +31,8 @@ public class infoUI : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// The "audio" value 1 means muted; SoundOn writes 1, so the names are the reverse of the
-		// effect.
+		// The "audio" value 1 means muted, as SoundOff writes it; SoundOn writes 0, the value
+		// read when nothing is saved.
 		if(PlayerPrefs.GetInt("audio")==1)
 		{AudioListener.volume=0;}
 		else
@@ -84,13 +84,13 @@ public class infoUI : MonoBehaviour
 	
 	public void SoundOn()
 	{
-		PlayerPrefs.SetInt("audio", 1);
+		PlayerPrefs.SetInt("audio", 0);
 		speaker.SetActive(true);
 		mute.SetActive(false);
 	}
 	public void SoundOff()
 	{
-		PlayerPrefs.SetInt("audio", 0);
+		PlayerPrefs.SetInt("audio", 1);
 		mute.SetActive(true);
 		speaker.SetActive(false);
 	}

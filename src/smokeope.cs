@@ -21,7 +21,7 @@ public class smokeope : MonoBehaviour
 				if (isCheckBlast) {
 			
 						Instantiate (fire, gameObject.transform.position, gameObject.transform.rotation);
-						audio.PlayOneShot (Blastsou);
+						AudioSource.PlayClipAtPoint (Blastsou, gameObject.transform.position);
 			
 						truckDestroy.SetActive (true);
 						// Destroying this object ends the check, so the blast runs once.

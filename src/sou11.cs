@@ -15,9 +15,8 @@ public class sou11 : MonoBehaviour
 		{
 				timer = timer + Time.deltaTime;
 		
-				// A one-second window, so PlayOneShot fires on every frame within it and the clip
-				// overlaps itself.
-				if (timer >= 5 && timer <= 6) {
+				// The clip plays once, on the frame the timer passes five seconds.
+				if (timer >= 5 && timer - Time.deltaTime < 5) {
 						audio.PlayOneShot (truckSoud);
 				}
 		}

@@ -81,9 +81,9 @@ public class JobTests
 	public void Sound_on_and_off ()
 	{
 		Assert.Equal ("scene 0: menu sound mute", Do ("SoundOff"));
-		Assert.Equal (1, AudioListener.volume);
-		Assert.Equal ("scene 0: menu sound speaker", Do ("SoundOn"));
 		Assert.Equal (0, AudioListener.volume);
+		Assert.Equal ("scene 0: menu sound speaker", Do ("SoundOn"));
+		Assert.Equal (1, AudioListener.volume);
 	}
 
 	[Fact]
@@ -142,6 +142,10 @@ public class JobTests
 		Assert.Equal ("scene 1: levelComplete", Do ("wait 0.1"));
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal ("scene 0: levelSelection{1 2} speaker", Do ("menue", "Start_btn"));
+
+		PlayerPrefs.SetInt ("unloackLevelStage", 5);
+		KillAllOfLevel1 ();
+		Assert.Equal (5, PlayerPrefs.GetInt ("unloackLevelStage"));
 	}
 
 	[Fact]
@@ -151,6 +155,7 @@ public class JobTests
 		PlayUntilHealthIsGone ();
 		Do ("wait 0");
 		Assert.Null (GameObject.FindWithTag ("truck"));
+		Assert.Contains (Engine.Active<AudioSource> (), a => a.lastShot?.name == "blast");
 		Assert.NotNull (GameObject.Find ("wreck"));
 		Assert.Equal ("truck camera", Camera.main.gameObject.name);
 		Assert.DoesNotContain ("levelFailed", Do ("wait 3.8"));
@@ -271,6 +276,9 @@ public class JobTests
 		Assert.Null (truck.lastShot);
 		Do ("wait 1.5");
 		Assert.Equal ("engine", truck.lastShot.name);
+		truck.lastShot = null;
+		Do ("wait 0.4");
+		Assert.Null (truck.lastShot);
 	}
 
 	[Fact]

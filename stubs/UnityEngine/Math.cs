@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): vectors and rotations, with only the members that the
+// Stand-in for the Unity engine (UnityEngine): vectors, rotations and Mathf, with only the members that the
 // scripts and the engine stand-in call. Not Unity's code.
 using System;
 
@@ -92,5 +92,10 @@ namespace UnityEngine
 			float wb = sin < 1e-4 ? t : (float)(Math.Sin (t * angle) / sin);
 			return new Quaternion (wa * a.x + wb * b.x, wa * a.y + wb * b.y, wa * a.z + wb * b.z, wa * a.w + wb * b.w);
 		}
+	}
+
+	public static class Mathf
+	{
+		public static int Max (int a, int b) => Math.Max (a, b);
 	}
 }

@@ -204,6 +204,16 @@ namespace UnityEngine
 		public AudioClip lastShot;
 		public void Play () => isPlaying = true;
 		public void PlayOneShot (AudioClip clip) => lastShot = clip;
+
+		/// <summary>
+		/// Plays the clip from a new object of its own at the position, so it outlives the caller.
+		/// </summary>
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position)
+		{
+			var player = new GameObject ("One shot audio");
+			player.transform.position = position;
+			player.AddComponent<AudioSource> ().PlayOneShot (clip);
+		}
 	}
 
 	public class AudioClip : Object
