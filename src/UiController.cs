@@ -112,8 +112,8 @@ public class UiController : MonoBehaviour
 				}
 				
 		// Kill targets per level; the unlock stage saved to PlayerPrefs is raised to one above the
-		// current level, never lowered, and is read by infoUI to show unlocked buttons. Like the failure check, this
-		// restarts the coroutine every frame once the target is met.
+		// current level, never lowered, and is read by infoUI to show unlocked buttons. Like the
+		// failure check, this restarts the coroutine every frame once the target is met.
 		if (checkLevel == 1) {
 						if (totalDied >= 5) {
 								PlayerPrefs.SetInt ("unloackLevelStage", Mathf.Max (PlayerPrefs.GetInt ("unloackLevelStage"), 2));
