@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): vectors, rotations and Mathf, with only the members that the
-// scripts and the engine stand-in call. Not Unity's code.
+// Stand-in for the Unity engine (UnityEngine): vectors, rotations and Mathf, with only the members
+// that the scripts and the engine stand-in call. Not Unity's code.
 using System;
 
 namespace UnityEngine
