@@ -57,8 +57,8 @@ public class UiController : MonoBehaviour
 		Time.timeScale=1;
 		pauseBtn.SetActive(true);
 
-		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on during play.
-		Screen.sleepTimeout= -1;
+		// Keeps the screen on during play.
+		Screen.sleepTimeout= SleepTimeout.NeverSleep;
 		loadingScreen.SetActive(false);
 		myTruck=GameObject.FindGameObjectWithTag("truck");
 	}
