@@ -1,5 +1,3 @@
-#region AdMobEditor
-
 using System;
 using GoogleMobileAds.Api;
 using GoogleMobileAds.Common;
@@ -43,5 +41,3 @@ namespace GoogleMobileAds.Common
         void DestroyBannerView();
     }
 }
-
-#endregion AdMobEditor

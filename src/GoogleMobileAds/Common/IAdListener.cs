@@ -1,5 +1,3 @@
-#region AdMobCommon
-
 using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
@@ -22,5 +20,3 @@ namespace GoogleMobileAds.Common
         void FireAdLeftApplication();
     }
 }
-
-#endregion AdMobCommon
